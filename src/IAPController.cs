@@ -38,6 +38,12 @@ public class IAPController : MonoBehaviour, IStoreListener
 
             return;
         }
+
+        // Create a builder with the store's standard module, add the remove-ads product, and
+        // connect; the answer comes through OnInitialized or OnInitializeFailed.
+        ConfigurationBuilder builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
+        builder.AddProduct(removeAdsProductID, ProductType.NonConsumable);
+        UnityPurchasing.Initialize(this, builder);
     }
 
 

@@ -190,26 +190,26 @@ public class MoveScript : MonoBehaviour
     void slowDownHook()
     {
 
-        // Each range test below has a lower bound above its upper bound, so only the last test,
-        // distance under 20, can match; speed is then cut by 55 per step, with 20 as the floor.
+        // The nearer the hook is to its depth, the more speed each step cuts: 15 within 150-200,
+        // 25 within 100-150, 35 within 50-100, 50 within 20-50 and 55 under 20, with 20 as the floor.
         if (isSlowDownHook == true && speed >= 50f && HOOK_STATE == "throwing")
         {
-            if (tempHookDistanceToTarget > 200 && tempHookDistanceToTarget <= 150)
+            if (tempHookDistanceToTarget > 150 && tempHookDistanceToTarget <= 200)
             {
                 speed = speed - 15f;
             }
 
-            if (tempHookDistanceToTarget > 150 && tempHookDistanceToTarget <= 100)
+            if (tempHookDistanceToTarget > 100 && tempHookDistanceToTarget <= 150)
             {
                 speed = speed - 25f;
             }
 
-            if (tempHookDistanceToTarget > 100 && tempHookDistanceToTarget <= 50)
+            if (tempHookDistanceToTarget > 50 && tempHookDistanceToTarget <= 100)
             {
                 speed = speed - 35f;
             }
 
-            if (tempHookDistanceToTarget > 50 && tempHookDistanceToTarget <= 20)
+            if (tempHookDistanceToTarget > 20 && tempHookDistanceToTarget <= 50)
             {
                 speed = speed - 50f;
             }
