@@ -65,6 +65,7 @@ static void Click(string name)
 static void Show()
 {
     Console.WriteLine("--- screen ---");
+    Console.WriteLine("Bait at " + FishingScene.Find("Bait").transform.position);
     foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>())
     {
         Console.WriteLine(text.gameObject.name + ": " + text.text);
@@ -73,6 +74,6 @@ static void Show()
     {
         Console.WriteLine(text.gameObject.name + ": " + text.text);
     }
-    Console.WriteLine("images: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<Image>().Select(i => i.gameObject.name)));
+    Console.WriteLine("images: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<Image>().Select(i => i.gameObject.name + (i.sprite == null ? "" : " (" + i.sprite.name + ")"))));
     Console.WriteLine("buttons: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<Button>().Select(b => b.gameObject.name + (b.interactable ? "" : " (can't be pressed)"))));
 }
