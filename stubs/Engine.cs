@@ -20,9 +20,8 @@ namespace UnityEngine
 
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
-            GameObject clone = StandIn.Clone(original, null);
+            GameObject clone = Instantiate(original, null);
             clone.transform.SetPositionAndRotation(position, rotation);
-            clone.SetActive(true);
             return clone;
         }
 
@@ -405,7 +404,6 @@ namespace UnityEngine
             foreach (Transform child in g.transform.children.ToList()) Remove(child.gameObject);
             g.gone = true;
             g.transform.parent?.children.Remove(g.transform);
-            foreach (Coroutine c in coroutines.Where(c => c.owner.gameObject == g)) c.done = true;
         }
     }
 }
