@@ -45,7 +45,7 @@ public class DragScript : MonoBehaviour
             isDragging = false;
         }
         if(baitScript.catchCount == baitScript.maxCatch){
-            bait.transform.Translate(linerend.GetPosition(0).x + 0.08f , 0f , 0f);
+            bait.transform.position = new Vector3(linerend.GetPosition(0).x + 0.08f, bait.transform.position.y, bait.transform.position.z);
         }
         // Line point 1 sits 0.08 left of and 0.1 above the bait, so the line meets the hook rather
         // than its pivot.

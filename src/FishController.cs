@@ -38,12 +38,11 @@ public class FishController : MonoBehaviour
     int  randomRate;
     void Start()
     {
-        SpawnFish();
         if(instance == null){
             instance = this;
+            SpawnFish();
         }else{
-         // Destroy(this) removes only this component; its GameObject and any fish it already
-         // spawned stay.
+         // Destroy(this) removes only this component; its GameObject stays.
          Destroy(this);
         }
     }
@@ -53,7 +52,7 @@ public class FishController : MonoBehaviour
     /// </summary>
     public void CleanTheUnreachedZone(float throwDepth){
         for (int i = 0; i < Spawned.Count ; i++){
-            if(Spawned[i].transform.position.y < throwDepth)
+            if(Spawned[i] != null && Spawned[i].transform.position.y < throwDepth)
                 Destroy(Spawned[i]);
         }
     }

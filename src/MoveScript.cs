@@ -372,9 +372,9 @@ public class MoveScript : MonoBehaviour
                     depth = -PlayerPrefs.GetInt("LengthValue"); //depth between max length (player)
                     isSlowDownHook = false;
 
-                    transform.SetPositionAndRotation(new Vector3(0f, 0f, -0.2130866f), new Quaternion(0, 0, 0, 0));
-                    line.transform.SetPositionAndRotation(new Vector3(0f, 0f, 0.2130866f), new Quaternion(0, 0, 0, 0));
-                    bait.transform.SetPositionAndRotation(new Vector3(0f, 0.2f, 0f), new Quaternion(0, 0, 0, 0));
+                    transform.SetPositionAndRotation(new Vector3(0f, 0f, -0.2130866f), Quaternion.identity);
+                    line.transform.SetPositionAndRotation(new Vector3(0f, 0f, 0.2130866f), Quaternion.identity);
+                    bait.transform.SetPositionAndRotation(new Vector3(0f, 0.2f, 0f), Quaternion.identity);
 
                     slowingDown = true;
                     alreadyWait = false;

@@ -30,10 +30,11 @@ public class ParticleScript : MonoBehaviour
             timer += Time.deltaTime;
         }
 
-        if (timer > delayTime)
+        if (timeOut == false && timer > delayTime)
         {
-            // timeOut is never set, so once the delay passes Play is called on every frame.
+            // timeOut stops the timer and this call, so Play runs once.
             bubble.Play();
+            timeOut = true;
         }
     }
 }

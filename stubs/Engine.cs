@@ -18,6 +18,13 @@ namespace UnityEngine
         internal readonly int id = ++lastId;
         public string name;
 
+        /// <summary>As in the engine, an object that has been destroyed equals null.</summary>
+        internal virtual bool destroyed => false;
+#pragma warning disable CS0660, CS0661
+        public static bool operator ==(Object a, Object b) => a is null || a.destroyed ? b is null || b.destroyed : ReferenceEquals(a, b);
+#pragma warning restore CS0660, CS0661
+        public static bool operator !=(Object a, Object b) => !(a == b);
+
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
             GameObject clone = Instantiate(original, null);
@@ -63,12 +70,16 @@ namespace UnityEngine
         internal bool asset, gone;
         bool active = true;
         public string tag = "Untagged";
-        public readonly Transform transform;
+        readonly Transform own;
+
+        /// <summary>Reading a destroyed object's transform throws, as in the engine.</summary>
+        public Transform transform => gone ? throw new InvalidOperationException(name + " has been destroyed") : own;
+        internal override bool destroyed => gone;
 
         public GameObject(string name)
         {
             this.name = name;
-            transform = new Transform { gameObject = this };
+            own = new Transform { gameObject = this };
             StandIn.objects.Add(this);
         }
 
@@ -110,6 +121,7 @@ namespace UnityEngine
     public class Component : Object
     {
         internal bool removed;
+        internal override bool destroyed => removed || gameObject.gone;
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         public string tag => gameObject.tag;
@@ -401,9 +413,10 @@ namespace UnityEngine
 
         static void Remove(GameObject g)
         {
+            if (g.gone) return;
             foreach (Transform child in g.transform.children.ToList()) Remove(child.gameObject);
-            g.gone = true;
             g.transform.parent?.children.Remove(g.transform);
+            g.gone = true;
         }
     }
 }

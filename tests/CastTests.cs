@@ -97,6 +97,12 @@ public class CastTests
         StandIn.Drag(100);
         StandIn.Frame();
         Assert.Equal(5f * 9f / 16f, move.bait.transform.position.x, 3);
+
+        // A full hook hangs straight under the line's first point, and stays there.
+        BaitScript baitScript = move.bait.GetComponent<BaitScript>();
+        baitScript.catchCount = baitScript.maxCatch;
+        StandIn.Run(0.1f);
+        Assert.Equal(0f, move.bait.transform.position.x, 3);
     }
 
     [Fact]

@@ -37,6 +37,10 @@ public class FishTests
         Assert.NotEmpty(deep);
         Assert.DoesNotContain(left, deep.Contains);
         Assert.Contains(left, field.Spawned.Contains);
+        // The destroyed fish stay listed; a later clean passes over them.
+        field.CleanTheUnreachedZone(-50);
+        StandIn.Frame();
+        Assert.DoesNotContain(Object.FindObjectsOfType<FishScript>(), f => f.transform.position.y < -50);
     }
 
     [Fact]
