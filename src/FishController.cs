@@ -90,18 +90,18 @@ public class FishController : MonoBehaviour
                     // indexing an empty array throws.
                     randomIndex = Random.Range(0,Shiny30.Length);
                     // Example: i = 30 lands between 30 * -1 - 10 = -40 and 30 * -3 - 10 = -100.
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny30[randomIndex], new Vector3(randomX, (i * randomY) - 10 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny30[randomIndex], new Vector3(randomX, (i * randomY) - 10 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare30.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare30[randomIndex], new Vector3(randomX, (i * randomY) - 10 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare30[randomIndex], new Vector3(randomX, (i * randomY) - 10 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal30.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal30[randomIndex], new Vector3(randomX, (i * randomY) - 10 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal30[randomIndex], new Vector3(randomX, (i * randomY) - 10 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
             }else if(i <= 40 && i > 30){
@@ -109,359 +109,359 @@ public class FishController : MonoBehaviour
                     randomIndex = Random.Range(0,Shiny40.Length);
                     // Example: i = 31 with randomY = -1 gives -46, shallower than the -100 an i =
                     // 30 fish can reach. Bands overlap in depth, because the multiplier is random.
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny40[randomIndex], new Vector3(randomX, (i * randomY) -15 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny40[randomIndex], new Vector3(randomX, (i * randomY) -15 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare40.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare40[randomIndex], new Vector3(randomX, (i * randomY) - 15 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare40[randomIndex], new Vector3(randomX, (i * randomY) - 15 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal40.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal40[randomIndex], new Vector3(randomX, (i * randomY) - 15 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal40[randomIndex], new Vector3(randomX, (i * randomY) - 15 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
             }else if(i <= 50 && i > 40){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny50.Length);
                     // Example: i = 50 lands between -70 and -170.
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny50[randomIndex], new Vector3(randomX, (i * randomY) -20 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny50[randomIndex], new Vector3(randomX, (i * randomY) -20 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare50.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare50[randomIndex], new Vector3(randomX, (i * randomY) - 20 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare50[randomIndex], new Vector3(randomX, (i * randomY) - 20 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal50.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal50[randomIndex], new Vector3(randomX, (i * randomY) - 20 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal50[randomIndex], new Vector3(randomX, (i * randomY) - 20 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
             }else if(i <= 60 && i > 50){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny60.Length);
                     // Example: i = 60 lands between -85 and -205.
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny60[randomIndex], new Vector3(randomX, (i * randomY) -25 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny60[randomIndex], new Vector3(randomX, (i * randomY) -25 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare60.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare60[randomIndex], new Vector3(randomX, (i * randomY) - 25 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare60[randomIndex], new Vector3(randomX, (i * randomY) - 25 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal60.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal60[randomIndex], new Vector3(randomX, (i * randomY) - 25 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal60[randomIndex], new Vector3(randomX, (i * randomY) - 25 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
             }else if(i <= 70 && i > 60){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny70.Length);
                     // Example: i = 70 lands between -100 and -240.
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }     
             }
             else if(i <= 80 && i > 70){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) -30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) -30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }     
             }
             else if(i <= 90 && i > 80){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }     
             }
             else if(i <= 100 && i > 90){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }     
             }else if(i <= 120 && i > 100){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }     
             }
             else if(i <= 130 && i > 120){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }     
             }
             else if(i <= 140 && i > 130){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }     
             }
             else if(i <= 150 && i > 140){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }     
             }
             else if(i <= 160 && i > 150){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }     
             }
             else if(i <= 180 && i > 160){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }     
             }
             else if(i <= 220 && i > 180){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }     
             }
             else if(i <= 260 && i > 220){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }     
             }
             else if(i <= 300 && i > 260){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }     
             }
             else if(i <= 350 && i > 300){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }     
             }
             else if(i <= 400 && i > 350){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }     
             }
             else if(i <= 450 && i > 400){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }     
             }
             else if(i <= 500 && i > 450){
                 if(randomRate <= 5){
                     randomIndex = Random.Range(0,Shiny70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Shiny70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if (randomRate <= 25 && randomRate > 5)    
                 {
                     randomIndex = Random.Range(0,Rare70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Rare70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }
                 else if(randomRate <= 100 && randomRate > 25){
                     randomIndex = Random.Range(0,Normal70.Length);
-                    GameObject spawnedFish = (GameObject)Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
+                    GameObject spawnedFish = Instantiate(Normal70[randomIndex], new Vector3(randomX, (i * randomY) - 30 , 0), transform.rotation);
                     Spawned.Add(spawnedFish);
                 }     
             }
